@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class LevelWinScript : MonoBehaviour {
+
+    public UILabel coinText;
+    public UILabel totalText;
+
+    public GameObject win;
+    public GameObject fail;
+	    // Use this for initialization
+	void Start ()
+    {
+        // Any state other than 0 or 1 leaves both panels hidden.
+        if (PlayerPrefs.GetInt("state") == 0)
+        {
+            win.SetActive(true);
+        }
+        else if (PlayerPrefs.GetInt("state") == 1)
+        {
+            fail.SetActive(true);
+        }
+        coinText.text = string.Empty + PlayerPrefs.GetInt("coins");
+        // This runs on every ResultScene load, so each load adds the stored coins again.
+        PlayerPrefs.SetInt("Totalcoins", PlayerPrefs.GetInt("Totalcoins") + PlayerPrefs.GetInt("coins"));//adding a data to totalcoins
+        totalText.text = string.Empty + PlayerPrefs.GetInt("Totalcoins");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        
+	
+	}
+
+    public void Next()
+    {
+        // Records the finished level under its own number as key (level 3 gives "3" = 1), then
+        // advances levelno.
+        PlayerPrefs.SetInt(string.Empty + PlayerPrefs.GetInt("levelno"), 1);
+        PlayerPrefs.SetInt("levelno", PlayerPrefs.GetInt("levelno") + 1);
+        Application.LoadLevel("GamePlay");
+    }
+    public void Reload()
+    {
+        Application.LoadLevel("GamePlay");
+    }
+    public void Home()
+    {
+        Application.LoadLevel("MainMenuScene");
+    }
+}

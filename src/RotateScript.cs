@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class RotateScript : MonoBehaviour
+{
+	public GameObject truck;
+
+	public int i;
+
+	public float x;
+
+	private void Start()
+	{
+		this.truck = GameObject.FindGameObjectWithTag("truck");
+	}
+
+	private void Update()
+	{
+		// Needs RotateOffScript.rot set first. eulerAngles.x runs 0–360, so a backward tilt reads
+		// near 360 and also passes this check.
+		if (this.truck.transform.eulerAngles.x > 15f && RotateOffScript.rot.j == 1)
+		{
+			this.truck.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+		}
+	}
+
+	private void OnTriggerEnter(Collider col)
+	{
+		if (col.gameObject.tag == "Untagged")
+		{
+			UnityEngine.Debug.Log("assaa");
+			base.Invoke("Rotate", 0.1f);
+		}
+	}
+
+	public void Rotate()
+	{
+		// i is never reset, so from the sixth call on, every step ends upright.
+		this.i++;
+		UnityEngine.Debug.Log("i=" + this.i);
+		this.x += 1f;
+		this.truck.transform.Rotate(this.truck.transform.rotation.x + this.x, this.truck.transform.rotation.y, this.truck.transform.rotation.z);
+		if (this.i >= 6)
+		{
+			UnityEngine.Debug.Log("Rotate");
+			this.truck.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+		}
+	}
+}
