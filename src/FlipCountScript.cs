@@ -40,7 +40,7 @@ public class FlipCountScript : MonoBehaviour
             if (levelnum > 27 && levelnum < 31)
             {
                 TimerScript.timuz.jkl = 1;
-                if (backF == 6 && frontF == 6 && TimerScript.timuz.timeLeft > 0)
+                if (backF >= 6 && frontF >= 6 && TimerScript.timuz.timeLeft > 0)
                 {
                     GameObject.FindWithTag("truck").GetComponent<Motorcycle_Controller>().enabled = false;
                     // ResultScene reads these keys. Coins 60 and state 0 show the win panel.
@@ -55,7 +55,7 @@ public class FlipCountScript : MonoBehaviour
                     flip = true;
                 }
             }
-            else if (backF == 6 && frontF == 6)
+            else if (backF >= 6 && frontF >= 6)
             {
                 Debug.Log("Flips Completed");
                 GameObject.FindWithTag("truck").GetComponent<Motorcycle_Controller>().enabled = false;

@@ -20,9 +20,10 @@ public class LevelWinScript : MonoBehaviour {
             fail.SetActive(true);
         }
         coinText.text = string.Empty + PlayerPrefs.GetInt("coins");
-        // This runs on every ResultScene load, so each load adds the stored coins again.
-        PlayerPrefs.SetInt("Totalcoins", PlayerPrefs.GetInt("Totalcoins") + PlayerPrefs.GetInt("coins"));//adding a data to totalcoins
-        totalText.text = string.Empty + PlayerPrefs.GetInt("Totalcoins");
+        // Clearing coins once they are counted means a later load adds nothing again.
+        PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash") + PlayerPrefs.GetInt("coins"));//adding a data to totalcoins
+        PlayerPrefs.SetInt("coins", 0);
+        totalText.text = string.Empty + PlayerPrefs.GetInt("totalCash");
 	}
 	
 	// Update is called once per frame
@@ -46,6 +47,6 @@ public class LevelWinScript : MonoBehaviour {
     }
     public void Home()
     {
-        Application.LoadLevel("MainMenuScene");
+        Application.LoadLevel("MainMenu");
     }
 }

@@ -230,7 +230,7 @@ public class MainmenuScript : MonoBehaviour {
 	{
 		Application.Quit ();
 	}
-	void Destroy()
+	void OnDestroy()
 	{
 		PlayerPrefs.SetInt ("levelObj", 0);
 	}

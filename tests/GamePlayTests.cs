@@ -29,15 +29,15 @@ public class GamePlayTests : EngineTest
 	[Fact]
 	public void SixBackAndSixFrontFlipsWinTheLevel()
 	{
-		var host = Flips(Play("GamePlay"), 6, 5);
-		Assert.Contains("BackF=\"BackFlips:6\"", Shown(host));
+		var host = Flips(Play("GamePlay"), 7, 5);
+		Assert.Contains("BackF=\"BackFlips:7\"", Shown(host));
 		Assert.Contains("FrontF=\"FrontFlips:5\"", Shown(host));
 		Assert.Equal(1, PlayerPrefs.GetInt("state"));
 		var controller = GameObject.FindWithTag("truck").GetComponent<Motorcycle_Controller>();
 		Flips(host, 0, 1);
 		Assert.False(controller.enabled);
-		Assert.Equal((60, 0), (PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("state")));
-		Assert.Equal("ResultScene", host.scene);
+		Assert.Equal(0, PlayerPrefs.GetInt("state"));
+		Assert.Equal("ResultScene LevelWin coinText=\"60\" totalText=\"60\" win", host.Show());
 	}
 
 	[Fact]

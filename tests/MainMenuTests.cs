@@ -70,6 +70,10 @@ public class MainMenuTests : EngineTest
 		var host = Play("MainMenu", "pref levelObj 1", "Quit");
 		Assert.True(host.quit);
 		Assert.Equal(0, PlayerPrefs.GetInt("levelObj"));
+		host = Play("MainMenu", "pref levelObj 1");
+		host.Open("GamePlay");
+		Assert.Equal(0, PlayerPrefs.GetInt("levelObj"));
+		Assert.Equal(Main, Play("GamePlay", "Home", "frame").Show());
 	}
 
 	[Fact]

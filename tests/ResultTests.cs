@@ -9,15 +9,18 @@ public class ResultTests : EngineTest
 	{
 		PlayerPrefs.SetInt("coins", 60);
 		PlayerPrefs.SetInt("levelno", 2);
+		PlayerPrefs.SetInt("totalCash", 100);
 		var host = Play("ResultScene");
-		Assert.Equal("ResultScene LevelWin coinText=\"60\" totalText=\"60\" win", host.Show());
+		Assert.Equal("ResultScene LevelWin coinText=\"60\" totalText=\"160\" win", host.Show());
 		host.Run("Next");
 		Assert.Equal(("GamePlay", 1, 3), (host.scene, PlayerPrefs.GetInt("2"), PlayerPrefs.GetInt("levelno")));
 		Assert.Contains("Level4", Shown(host));
 		PlayerPrefs.SetInt("state", 1);
 		host.Open("ResultScene");
-		Assert.Equal("fail", Shown(host).Last());
+		Assert.Equal("ResultScene LevelWin coinText=\"0\" totalText=\"160\" fail", host.Show());
+		Assert.Equal(160, PlayerPrefs.GetInt("totalCash"));
 		Assert.Equal("GamePlay", Play("ResultScene", "Reload").scene);
+		Assert.Equal("MainMenu", Play("ResultScene", "Home").scene);
 	}
 
 	static ResultScript Result(int result)
