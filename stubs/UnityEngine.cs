@@ -21,9 +21,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject;
-		public Transform transform => gameObject.transform;
-		public string tag => gameObject.tag;
-		public T GetComponent<T>() => gameObject.GetComponent<T>();
 	}
 
 	public class Behaviour : Component
@@ -111,7 +108,6 @@ namespace UnityEngine
 					x = (float)(cy * sx * cz + sy * cx * sz),
 					y = (float)(sy * cx * cz - cy * sx * sz),
 					z = (float)(cy * cx * sz - sy * sx * cz),
-					w = (float)(cy * cx * cz + sy * sx * sz),
 				};
 			}
 		}
@@ -135,7 +131,7 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		public float x, y, z;
 	}
 
 	/// <summary>Kept in a file in the working directory: read at the first use, written by Save and on quit.</summary>
