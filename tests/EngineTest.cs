@@ -13,7 +13,6 @@ public abstract class EngineTest
 		foreach (var go in GameObject.live.ToArray()) GameObject.Destroy(go);
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
-		Application.isLoadingLevel = false;
 	}
 
 	protected static Host Play(string scene, params string[] commands)
