@@ -36,9 +36,9 @@ public class LevelWinScript : MonoBehaviour {
     public void Next()
     {
         // Records the finished level under its own number as key (level 3 gives "3" = 1), then
-        // advances levelno.
+        // advances levelno, which stays at 29 after the last of the 30 levels.
         PlayerPrefs.SetInt(string.Empty + PlayerPrefs.GetInt("levelno"), 1);
-        PlayerPrefs.SetInt("levelno", PlayerPrefs.GetInt("levelno") + 1);
+        PlayerPrefs.SetInt("levelno", Mathf.Min(PlayerPrefs.GetInt("levelno") + 1, 29));
         Application.LoadLevel("GamePlay");
     }
     public void Reload()

@@ -16,8 +16,8 @@ public class RotateScript : MonoBehaviour
 	private void Update()
 	{
 		// Needs RotateOffScript.rot set first. eulerAngles.x runs 0–360, so a backward tilt reads
-		// near 360 and also passes this check.
-		if (this.truck.transform.eulerAngles.x > 15f && RotateOffScript.rot.j == 1)
+		// near 360: only a tilt past 15 degrees either way is set upright.
+		if (this.truck.transform.eulerAngles.x > 15f && this.truck.transform.eulerAngles.x < 345f && RotateOffScript.rot.j == 1)
 		{
 			this.truck.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		}
@@ -38,7 +38,7 @@ public class RotateScript : MonoBehaviour
 		this.i++;
 		UnityEngine.Debug.Log("i=" + this.i);
 		this.x += 1f;
-		this.truck.transform.Rotate(this.truck.transform.rotation.x + this.x, this.truck.transform.rotation.y, this.truck.transform.rotation.z);
+		this.truck.transform.Rotate(this.x, 0f, 0f);
 		if (this.i >= 6)
 		{
 			UnityEngine.Debug.Log("Rotate");

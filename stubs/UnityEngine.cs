@@ -96,22 +96,6 @@ namespace UnityEngine
 			set => angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z));
 		}
 
-		/// <summary>The angles as a quaternion, turned about z, then x, then y.</summary>
-		public Quaternion rotation
-		{
-			get
-			{
-				double h = Math.PI / 360, cx = Math.Cos(angles.x * h), sx = Math.Sin(angles.x * h),
-					cy = Math.Cos(angles.y * h), sy = Math.Sin(angles.y * h), cz = Math.Cos(angles.z * h), sz = Math.Sin(angles.z * h);
-				return new Quaternion
-				{
-					x = (float)(cy * sx * cz + sy * cx * sz),
-					y = (float)(sy * cx * cz - cy * sx * sz),
-					z = (float)(cy * cx * sz - sy * sx * cz),
-				};
-			}
-		}
-
 		public void Rotate(float x, float y, float z) => eulerAngles = new Vector3(angles.x + x, angles.y + y, angles.z + z);
 
 		static float Wrap(float angle) => (angle % 360 + 360) % 360;
@@ -129,9 +113,9 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Quaternion
+	public static class Mathf
 	{
-		public float x, y, z;
+		public static int Min(int a, int b) => a < b ? a : b;
 	}
 
 	/// <summary>Kept in a file in the working directory: read at the first use, written by Save and on quit.</summary>

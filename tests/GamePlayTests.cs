@@ -116,6 +116,8 @@ public class GamePlayTests : EngineTest
 		host.Run("trigger RampOff");
 		truck.eulerAngles = new Vector3(10, 0, 0);
 		Assert.Contains("truck@10", host.Run("frame").Split(' '));
+		truck.eulerAngles = new Vector3(-5, 0, 0);
+		Assert.Contains("truck@355", host.Run("frame").Split(' '));
 		truck.eulerAngles = new Vector3(20, 0, 0);
 		Assert.Contains("truck@0", host.Run("frame").Split(' '));
 	}

@@ -21,6 +21,7 @@ public class ResultTests : EngineTest
 		Assert.Equal(160, PlayerPrefs.GetInt("totalCash"));
 		Assert.Equal("GamePlay", Play("ResultScene", "Reload").scene);
 		Assert.Equal("MainMenu", Play("ResultScene", "Home").scene);
+		Assert.Contains("Level30", Shown(Play("ResultScene", "pref levelno 29", "Next")));
 	}
 
 	static ResultScript Result(int result)
