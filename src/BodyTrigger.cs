@@ -15,7 +15,7 @@ public class BodyTrigger : MonoBehaviour
 	void OnTriggerEnter(Collider col)
 	{
 		status = true;
-		LevelTrue.leveltrues.crashed = true;
-		LevelTrue.leveltrues.crash.enabled = true;
+		LevelTrue.levelTrue.crashed = true;
+		LevelTrue.levelTrue.crash.enabled = true;
 	}
 }

@@ -39,8 +39,8 @@ public class FlipCountScript : MonoBehaviour
             // Levels 28 to 30 are timed, so six of each only count while timeLeft is above zero.
             if (levelnum > 27 && levelnum < 31)
             {
-                TimerScript.timuz.jkl = 1;
-                if (backF >= 6 && frontF >= 6 && TimerScript.timuz.timeLeft > 0)
+                TimerScript.timer.running = 1;
+                if (backF >= 6 && frontF >= 6 && TimerScript.timer.timeLeft > 0)
                 {
                     GameObject.FindWithTag("truck").GetComponent<Motorcycle_Controller>().enabled = false;
                     // ResultScene reads these keys. Coins 60 and state 0 show the win panel.

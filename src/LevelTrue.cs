@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LevelTrue : MonoBehaviour
 {
-    public static LevelTrue leveltrues;
+    public static LevelTrue levelTrue;
 
     public UILabel crash;
 
@@ -11,7 +11,7 @@ public class LevelTrue : MonoBehaviour
     void Start()
     {
         crash.enabled = false;
-        leveltrues = this;
+        levelTrue = this;
         for (int i = 0; i < levels.Length; i++)
         {
             levels[i].SetActive(false);

@@ -4,7 +4,7 @@ public class RotateOffScript : MonoBehaviour
 {
 	public static RotateOffScript rot;
 
-	public int j;
+	public int triggered;
 
 	private void Start()
 	{
@@ -21,7 +21,7 @@ public class RotateOffScript : MonoBehaviour
 		if (col.gameObject.tag == "Untagged")
 		{
 			// Latched to 1 and never reset here.
-			this.j = 1;
+			this.triggered = 1;
 		}
 	}
 

@@ -17,7 +17,7 @@ public class RotateScript : MonoBehaviour
 	{
 		// Needs RotateOffScript.rot set first. eulerAngles.x runs 0–360, so a backward tilt reads
 		// near 360: only a tilt past 15 degrees either way is set upright.
-		if (this.truck.transform.eulerAngles.x > 15f && this.truck.transform.eulerAngles.x < 345f && RotateOffScript.rot.j == 1)
+		if (this.truck.transform.eulerAngles.x > 15f && this.truck.transform.eulerAngles.x < 345f && RotateOffScript.rot.triggered == 1)
 		{
 			this.truck.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		}

@@ -1,25 +1,25 @@
 using UnityEngine;
 
 /// <summary>
-/// The clock of the timed levels, 28 to 30. FlipCountScript sets jkl to 1 there, and only then does it run.
+/// The clock of the timed levels, 28 to 30. FlipCountScript sets running to 1 there, and only then does it run.
 /// </summary>
 public class TimerScript : MonoBehaviour
 {
-	public static TimerScript timuz;
+	public static TimerScript timer;
 
-	public int jkl;
+	public int running;
 
 	// The level's time in seconds, set in the scene.
 	public float timeLeft;
 
 	void Start()
 	{
-		timuz = this;
+		timer = this;
 	}
 
 	void Update()
 	{
-		if (jkl == 1)
+		if (running == 1)
 		{
 			// Scaled time, so a pause stops the clock.
 			timeLeft -= Time.deltaTime;

@@ -53,11 +53,11 @@ public class GamePlayTests : EngineTest
 	public void TimedGoalCountsOnlyWhileTimeIsLeft()
 	{
 		var host = Play("GamePlay", "pref levelno 28", "Reload");
-		TimerScript.timuz.timeLeft = 0.03f;
+		TimerScript.timer.timeLeft = 0.03f;
 		Flips(host, 6, 6);
 		Assert.Contains("win", Shown(host));
 		host.Run("Reload");
-		TimerScript.timuz.timeLeft = 0;
+		TimerScript.timer.timeLeft = 0;
 		Flips(host, 6, 6);
 		Assert.Contains("fail", Shown(host));
 	}
@@ -66,9 +66,9 @@ public class GamePlayTests : EngineTest
 	public void TimerIsIdleOnOtherLevelsAndStoppedWhilePaused()
 	{
 		Play("GamePlay", "pref levelno 26", "Reload", "frame 10");
-		Assert.Equal(60, TimerScript.timuz.timeLeft);
+		Assert.Equal(60, TimerScript.timer.timeLeft);
 		Play("GamePlay", "pref levelno 29", "Reload", "Pause", "frame 10");
-		Assert.Equal(60, TimerScript.timuz.timeLeft);
+		Assert.Equal(60, TimerScript.timer.timeLeft);
 	}
 
 	[Fact]
@@ -76,11 +76,11 @@ public class GamePlayTests : EngineTest
 	{
 		var host = Play("GamePlay", "frame", "trigger Body");
 		Assert.Contains("crash=\"\"", Shown(host));
-		Assert.True(LevelTrue.leveltrues.crashed);
+		Assert.True(LevelTrue.levelTrue.crashed);
 		Flips(host, 6, 6);
 		Assert.Equal("GamePlay", host.scene);
 		host.Run("Reload");
-		Assert.False(LevelTrue.leveltrues.crashed || BodyTrigger.status);
+		Assert.False(LevelTrue.levelTrue.crashed || BodyTrigger.status);
 		Assert.DoesNotContain("crash=\"\"", Shown(host));
 	}
 
