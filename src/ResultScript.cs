@@ -188,8 +188,4 @@ public class ResultScript : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("levelObj", 0);
 	}
-
-	public ResultScript()
-	{
-	}
 }

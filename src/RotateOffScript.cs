@@ -24,8 +24,4 @@ public class RotateOffScript : MonoBehaviour
 			this.triggered = 1;
 		}
 	}
-
-	public RotateOffScript()
-	{
-	}
 }

@@ -27,7 +27,7 @@ public class RotateScript : MonoBehaviour
 	{
 		if (col.gameObject.tag == "Untagged")
 		{
-			UnityEngine.Debug.Log("assaa");
+			Debug.Log("assaa");
 			base.Invoke("Rotate", 0.1f);
 		}
 	}
@@ -36,12 +36,12 @@ public class RotateScript : MonoBehaviour
 	{
 		// i is never reset, so from the sixth call on, every step ends upright.
 		this.i++;
-		UnityEngine.Debug.Log("i=" + this.i);
+		Debug.Log("i=" + this.i);
 		this.x += 1f;
 		this.truck.transform.Rotate(this.x, 0f, 0f);
 		if (this.i >= 6)
 		{
-			UnityEngine.Debug.Log("Rotate");
+			Debug.Log("Rotate");
 			this.truck.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		}
 	}
